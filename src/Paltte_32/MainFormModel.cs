@@ -58,6 +58,8 @@ namespace PalettePlayer
                     if (Directory.GetDirectories(cachePath).Length == 0)
                     {
                         MessageHandler.Message = "无法加载网页.";
+                        MessageHandler.Message = "no";
+                        return;
                     }
                 }
                 MessageHandler.Message = "正在加载网页...";

@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace Paltte_64
+{
+    public partial class App : Application
+    {
+    }
+}
