@@ -6,10 +6,10 @@ namespace Paltte_Tests
     public class CheckNetWorkTests
     {
         [Fact]
-        public void OnlineOnlyWhenEveryHostAnswers()
+        public void OnlineWhenAnyHostAnswers()
         {
-            Assert.True(CheckNetWork.CheckInternetStatus(new string[] { "localhost" }));
-            Assert.False(CheckNetWork.CheckInternetStatus(new string[] { "localhost", "nohost.invalid" }));
+            Assert.True(CheckNetWork.CheckInternetStatus(new string[] { "nohost.invalid", "localhost" }));
+            Assert.False(CheckNetWork.CheckInternetStatus(new string[] { "nohost.invalid" }));
         }
     }
 }

@@ -54,24 +54,23 @@ namespace PalettePlayer
             bool isOk = true;
             errCount = 0;
             Ping ping = new Ping();
-            try
+            PingReply reply;
+            for (int i = 0; i < urlArr.Length; i++)
             {
-                PingReply reply;
-                for (int i = 0; i < urlArr.Length; i++)
+                try
                 {
                     reply = ping.Send(urlArr[i]);
                     if (reply.Status != IPStatus.Success)
                     {
-                        isOk = false;
                         errCount++;
                     }
                 }
+                catch
+                {
+                    errCount++;
+                }
             }
-            catch
-            {
-                isOk = false;
-                errCount = urlArr.Length;
-            }
+            isOk = errCount < urlArr.Length;
             return isOk;
         }
     }
