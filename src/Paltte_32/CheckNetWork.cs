@@ -5,7 +5,7 @@ namespace PalettePlayer
 {
     public class CheckNetWork
     {
-        private const int INTERNET_CONNECTION_MODEN = 1;
+        private const int INTERNET_CONNECTION_MODEM = 1;
         private const int INTERNET_CONNECTION_LAN = 2;
 
         public static string[] checkUrlArr = new string[] { "www.baidu.com", "www.bing.com", "www.sina.com", "www.csdn.com", "www.163.com" };
@@ -38,7 +38,7 @@ namespace PalettePlayer
             {
                 return false;
             }
-            if ((flags & INTERNET_CONNECTION_MODEN) != 0)
+            if ((flags & INTERNET_CONNECTION_MODEM) != 0)
             {
                 return true;
             }
