@@ -39,7 +39,7 @@ namespace PalettePlayer
         {
             if (downloadItem.IsComplete)
             {
-                browser.MainFrame.ExecuteJavaScriptAsync($"alert('下载完成')", "about:blank", 1);
+                browser.MainFrame.ExecuteJavaScriptAsync("alert('下载完成')", "about:blank", 1);
             }
         }
     }

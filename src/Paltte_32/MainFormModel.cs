@@ -225,7 +225,7 @@ namespace PalettePlayer
             for(int i = 0; i < stringInput.Length; i++)
             {
                 char c = stringInput[i];
-                chromeBrowser.GetBrowser().GetHost().SendKeyEvent(0x0102, (int)c, 0);
+                chromeBrowser.GetBrowser().GetHost().SendKeyEvent(0x0102, c, 0);
             }
             e.Handled = true;
         }
