@@ -51,7 +51,6 @@ namespace PalettePlayer
 
         private static bool pingCheck(string[] urlArr, out int errCount)
         {
-            bool isOk = true;
             errCount = 0;
             Ping ping = new Ping();
             PingReply reply;
@@ -70,8 +69,7 @@ namespace PalettePlayer
                     errCount++;
                 }
             }
-            isOk = errCount < urlArr.Length;
-            return isOk;
+            return errCount < urlArr.Length;
         }
     }
 }
